@@ -123,12 +123,14 @@ public class WebClientTests : IDisposable
 	}
 
 	[Fact]
-	public void ServerErrorReachesNeitherEventNorCallbackButLoadingEnds()
+	public void ServerErrorGoesToFailCallbackOfEveryFormAndLoadingEnds()
 	{
-		reply = "{\"error\":\"3\",\"result\":{\"gold\":7}}";
+		reply = "{\"error\":3,\"result\":{\"gold\":7}}";
 		WebClient.Instance.RequestData("shop", 42, Callback, Fail);
+		WebClient.Instance.RequestData("bag", "abc", Callback, Fail);
+		WebClient.Instance.RequestData("mail", null, Fail);
 
-		Assert.Equal(new[] { "loading True", "loading False" }, heard);
+		Assert.Equal(new[] { "loading True", "fail shop 3", "loading False", "loading True", "fail bag 3", "loading False", "loading True", "fail mail 3", "loading False" }, heard);
 	}
 
 	[Fact]

@@ -200,9 +200,8 @@ namespace GameCommonLib
 			{
 				Debug.Log("WEB RequestData : " + www.text);
 
-				// The reply is parsed separately for the event and the callback, and a nonzero
-				// "error" only logs, so neither the event nor the callback hears about a
-				// server-side error.
+				// The reply is parsed separately for the event and the callbacks; a nonzero "error"
+				// skips the success event and goes to the fail callback.
 				if (eventWebRequestSuccess != null)
 				{
 					JSONNode json = JSON.Parse(www.text);
@@ -216,14 +215,15 @@ namespace GameCommonLib
 					}
 				}
 
-				if (callback_success != null)
+				if (callback_success != null || callback_fail != null)
 				{
 					JSONNode json = JSON.Parse(www.text);
 					if (json["error"].AsInt != 0)
 					{
 						Debug.Log(json["error"].ToString());
+						if (callback_fail != null) callback_fail(reqid, json["error"].ToString());
 					}
-					else
+					else if (callback_success != null)
 					{
 						callback_success(json["result"]);
 					}
@@ -302,14 +302,15 @@ namespace GameCommonLib
 					}
 				}
 
-				if (callback_success != null)
+				if (callback_success != null || callback_fail != null)
 				{
 					JSONNode json = JSON.Parse(www.text);
 					if (json["error"].AsInt != 0)
 					{
 						Debug.Log(json["error"].ToString());
+						if (callback_fail != null) callback_fail(reqid, json["error"].ToString());
 					}
-					else
+					else if (callback_success != null)
 					{
 						callback_success(json["result"]);
 					}
@@ -384,14 +385,15 @@ namespace GameCommonLib
 					}
 				}
 
-				if (callback_success != null)
+				if (callback_success != null || callback_fail != null)
 				{
 					JSONNode json = JSON.Parse(www.text);
 					if (json["error"].AsInt != 0)
 					{
 						Debug.Log(json["error"].ToString());
+						if (callback_fail != null) callback_fail(reqid, json["error"].ToString());
 					}
-					else
+					else if (callback_success != null)
 					{
 						callback_success(json["result"]);
 					}
