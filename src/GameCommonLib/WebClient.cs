@@ -25,14 +25,14 @@ namespace GameCommonLib
 
                     if (!_instance)
                     {
-                        var objType = new GameObject();
-                        objType.name = "_WebClient";
+                        var obj = new GameObject();
+                        obj.name = "_WebClient";
 
-                        _instance = objType.AddComponent(typeof(WebClient)) as WebClient;
+                        _instance = obj.AddComponent(typeof(WebClient)) as WebClient;
 
                         // The created object survives scene loads, so pending coroutines are not
                         // cut off by a scene change.
-                        DontDestroyOnLoad(objType);
+                        DontDestroyOnLoad(obj);
                     }
                 }
 
