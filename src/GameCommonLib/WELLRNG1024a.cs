@@ -42,7 +42,7 @@ namespace GameCommonLib
 	        a = state[index] = b ^ c;
 	        uint d = a ^ ((a << 5) & 0xDA442D24U);
 	        // Adding 15 under the mask steps the index back by one, wrapping 0 to 15.
-	        index = (index + 15) & (15);
+	        index = (index + 15) & 15;
 	        a = state[index];
 	        state[index] = a ^ b ^ d ^ a << 2 ^ b << 18 ^ c << 28;
 	        return state[index];
